@@ -72,6 +72,10 @@ public class LevelComplete : MonoBehaviour {
         temp++;
 
         PlayerPrefs.SetString("UnlockLevel" + temp, "Unlock"); //FOR UNLOCK NEXT LEVEL
+        if (levelNo > PlayerPrefs.GetInt("TotalLevelCompleted")) //Save highest level completed.
+        {
+            PlayerPrefs.SetInt("TotalLevelCompleted", levelNo);
+        }
 
         //If player's remaining health is greater than 0.5f, player gets one more star.
         if (Player.GetComponent<PlayerScript>().playerHealth > 0.5f && Player)

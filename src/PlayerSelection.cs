@@ -23,7 +23,7 @@ public class PlayerSelection : MonoBehaviour {
 		GameObject.Find("BGSound").GetComponent<BGSound>().ShopScreenSound();
 		// Player index 0 is always free, so the lock check starts at index 1.
 		max = Player.Length;
-		coins = PlayerPrefs . GetInt("TotalCoin");
+		coins = PlayerPrefs . GetInt("TotalCoins");
 		count = PlayerPrefs.GetInt("Player");
 		GameObject.Find("PlayerSelection/bg/Coins/Text").GetComponent<Text>().text = string.Empty + coins;
 		GameObject.Find("PlayerSelection/bg/PlayerNo").GetComponent<Text>().text = "PLAYER " + (count + 1);
@@ -147,7 +147,7 @@ public class PlayerSelection : MonoBehaviour {
 	public void UnlockPlayer()
 	{
 		PlayerPrefs.SetInt("Lock" + count,1);
-		// The subtraction only changes this local total. It is not saved to TotalCoin and is not
+		// The subtraction only changes this local total. It is not saved to TotalCoins and is not
 		// checked against zero, so it can go negative.
 		coins -= (count * 100);
 		CheckForAvailability();
