@@ -74,7 +74,7 @@ public static class Program
     }
 
     /// <summary>Touches the screen at (x1,y1), moves to (x2,y2) over half a second and lets go.</summary>
-    static void Drag(float x1, float y1, float x2, float y2)
+    public static void Drag(float x1, float y1, float x2, float y2)
     {
         for (int i = 0; i <= 30; i++)
         {

@@ -60,6 +60,7 @@ public class BGSound : MonoBehaviour
     /// </summary>
     void OnLevelWasLoaded(int name)
     {
+        once = false;
         if(name==0)
         {
             print(0);
