@@ -81,8 +81,8 @@ static class App
 
     public static Transform BossBullet(int i) { return Script<GameController>().Boss[0].GetComponent<BossScript>().Bullet[i]; }
 
-    /// <summary>How many objects with that tag the pool brought in over that many seconds.</summary>
-    public static int Spawns(string tag, float seconds)
+    /// <summary>How many objects with one of those tags the pool brought in over that many seconds.</summary>
+    public static int Spawns(float seconds, params string[] tags)
     {
         Transform pool = Find("PoolManager").transform;
         var active = new HashSet<Transform>(Enumerable.Range(0, pool.childCount).Select(pool.GetChild).Where(t => t.gameObject.activeSelf));
@@ -93,7 +93,7 @@ static class App
             for (int i = 0; i < pool.childCount; i++)
             {
                 Transform t = pool.GetChild(i);
-                if (t.tag != tag) continue;
+                if (!tags.Contains(t.tag)) continue;
                 if (!t.gameObject.activeSelf) active.Remove(t);
                 else if (active.Add(t)) count++;
             }
