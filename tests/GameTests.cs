@@ -115,8 +115,7 @@ public class GameTests
     public void PowerUps()
     {
         PlayerScript player = App.Level(1);
-        App.Spawn(App.Power("Two"), player.transform.position);
-        Engine.Run(0.1f);
+        PickUp(player, "Two");
         Assert.Equal(2, player.NoOfRocket);
         Slider slider = App.Find("UI/UpperSide/SpecialPower").GetComponent<Slider>();
         Assert.Equal(5, slider.maxValue);

@@ -29,7 +29,7 @@ namespace UnityEngine
         static readonly List<Renderer> renderers = new List<Renderer>();
         internal static readonly List<Camera> cameras = new List<Camera>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string), (MethodInfo method, bool takesArgument)> messages = new Dictionary<(Type, string), (MethodInfo, bool)>();
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static HashSet<long> touching = new HashSet<long>();
         static readonly HashSet<KeyCode> keysPressed = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
@@ -230,10 +230,13 @@ namespace UnityEngine
         internal static void Send(MonoBehaviour b, string message, params object[] args)
         {
             var key = (b.GetType(), message);
-            if (!messages.TryGetValue(key, out var method))
-                messages[key] = method = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method == null) return;
-            try { method.Invoke(b, method.GetParameters().Length == 0 ? null : args); }
+            if (!messages.TryGetValue(key, out var found))
+            {
+                MethodInfo m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                messages[key] = found = (m, m != null && m.GetParameters().Length > 0);
+            }
+            if (found.method == null) return;
+            try { found.method.Invoke(b, found.takesArgument ? args : null); }
             catch (TargetInvocationException e) { LogException(e.InnerException); }
         }
 
