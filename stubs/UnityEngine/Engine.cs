@@ -152,7 +152,7 @@ namespace UnityEngine
             building++;
             try { scenes[index].build(); }
             finally { building--; }
-            Wake(objects.Where(go => go.id > first).ToArray());
+            Refresh(objects.Where(go => go.id > first).ToArray());
             foreach (var b in behaviours.ToArray())
                 if (b.live) Send(b, "OnLevelWasLoaded", index);
         }
@@ -192,8 +192,8 @@ namespace UnityEngine
             if (go.name != null && byName.TryGetValue(go.name, out var list)) list.Remove(go);
         }
 
-        /// <summary>Awake (once) and OnEnable for the behaviours of these objects that are active, in order.</summary>
-        internal static void Wake(IEnumerable<GameObject> gameObjects)
+        /// <summary>Refresh for each behaviour of these objects, in order.</summary>
+        internal static void Refresh(IEnumerable<GameObject> gameObjects)
         {
             foreach (var go in gameObjects)
                 foreach (var c in go.components.ToArray())

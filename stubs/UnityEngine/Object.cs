@@ -49,7 +49,7 @@ namespace UnityEngine
             }
             finally { Engine.building--; }
             var copy = (GameObject)map[source];
-            Engine.Wake(copy.Tree());
+            Engine.Refresh(copy.Tree());
             return (T)map[original];
         }
 
@@ -160,23 +160,21 @@ namespace UnityEngine
             if (active == value || destroyed) return;
             active = value;
             if (Engine.building > 0) return;
-            foreach (var g in Tree().ToArray())
-            {
-                if (!value) Engine.Sleep(g);
-                foreach (var c in g.components.ToArray())
-                    if (c is MonoBehaviour m) Engine.Refresh(m);
-            }
+            GameObject[] tree = Tree().ToArray();
+            if (!value)
+                foreach (var g in tree) Engine.Sleep(g);
+            Engine.Refresh(tree);
         }
 
         internal void DestroyTree()
         {
             if (destroyed) return;
             transform.SetParent(null);
-            foreach (var g in Tree().ToArray())
+            GameObject[] tree = Tree().ToArray();
+            foreach (var g in tree) g.active = false;
+            Engine.Refresh(tree);
+            foreach (var g in tree)
             {
-                g.active = false;
-                foreach (var c in g.components.ToArray())
-                    if (c is MonoBehaviour m) Engine.Refresh(m);
                 Engine.Sleep(g);
                 g.destroyed = true;
                 foreach (var c in g.components) c.destroyed = true;
