@@ -364,9 +364,9 @@ public class PlayerScript : MonoBehaviour
                 Vector3 pos = new Vector3(transform.position.x + 2.5f, transform.position.y, transform.position.z);
                 SpecialEffectsHelper.Instance.SmallBlast(pos);
                 EZ_PoolManager.Despawn(other.transform);
+                spValue = 0;
                 StartCoroutine("WaitForTwo");
                 GameObject.Find("PowerSound").GetComponent<ClickSound>().Audioplay();
-                spValue = 0;
 
             }
 
@@ -380,9 +380,9 @@ public class PlayerScript : MonoBehaviour
                 Vector3 pos = new Vector3(transform.position.x + 2.5f, transform.position.y, transform.position.z);
                 SpecialEffectsHelper.Instance.SmallBlast(pos);
                 EZ_PoolManager.Despawn(other.transform);
+                spValue = 1;
                 StartCoroutine("WaitForTwo");
                 GameObject.Find("PowerSound").GetComponent<ClickSound>().Audioplay();
-                spValue = 1;
 
             }
 
@@ -396,9 +396,9 @@ public class PlayerScript : MonoBehaviour
                 Vector3 pos = new Vector3(transform.position.x + 2.5f, transform.position.y, transform.position.z);
                 SpecialEffectsHelper.Instance.SmallBlast(pos);
                 EZ_PoolManager.Despawn(other.transform);
+                spValue = 2;
                 StartCoroutine("WaitForTwo");
                 GameObject.Find("PowerSound").GetComponent<ClickSound>().Audioplay();
-                spValue = 2;
 
             }
 

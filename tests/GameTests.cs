@@ -124,6 +124,8 @@ public class GameTests
         Engine.Run(3.5f);
         Assert.Equal(1, player.NoOfRocket);
         Assert.Null(App.Find("UI/UpperSide/SpecialPower"));
+        PickUp(player, "Three");
+        Assert.Same(player.SpecialPower[1], App.Find("UI/UpperSide/SpecialPower/SPImage").GetComponent<Image>().sprite);
 
         App.Spawn(SpecialEffectsHelper.Instance.Star, player.transform.position);
         Engine.Run(0.1f);
