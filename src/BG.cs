@@ -40,6 +40,7 @@ public class BG : MonoBehaviour
 
             // Reset scale first so the sprite bounds read below are unscaled.
             transform.localScale = new Vector3(1, 1, 1);
+            GetComponent<SpriteRenderer>().sprite = level[currentLevel];
 
             float width2 = spriteRenderer.sprite.bounds.size.x;
             float height2 = spriteRenderer.sprite.bounds.size.y;
@@ -49,8 +50,6 @@ public class BG : MonoBehaviour
 
             // Stretches non-uniformly to fill the view; aspect ratio is not kept.
             transform.localScale = new Vector2(worldScreenWidth / width2, worldScreenHeight / height2);
-
-            GetComponent<SpriteRenderer>().sprite = level[currentLevel];
         }
 
         // Stars show only for indices 1, 3 and 4, i.e. levels 2, 4, 5, 7...

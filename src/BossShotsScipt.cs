@@ -12,9 +12,9 @@ public class BossShotsScipt : MonoBehaviour
         // make the shot have the wanted speed
         if (GameObject.Find("Player1"))
         {
-            // The vertical speed equals the player's world y at spawn time. This bends shots
-            // toward the player's height. Horizontal speed is always 10 to the left.
-            GetComponent<Rigidbody2D>().velocity = new Vector2(-10, (GameObject.Find("Player1").transform.position.y));
+            // The vertical speed equals the player's height above the shot at spawn time. This bends
+            // shots toward the player's height. Horizontal speed is always 10 to the left.
+            GetComponent<Rigidbody2D>().velocity = new Vector2(-10, (GameObject.Find("Player1").transform.position.y - transform.position.y));
         }
         else
         {

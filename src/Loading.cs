@@ -96,9 +96,10 @@ public class Loading : MonoBehaviour {
 			{
 				
 				GameObject.Find("Loading/Image/NanaStar/TamTamStar (" + i + ")").transform.position = new Vector3(Random.Range(-width,width),Random.Range(-height,height),0f);
-				waitTime = 0.2f;
 			}
 		}
+		if(waitTime < 0)
+			waitTime = 0.2f;
 		waitTime -= Time.deltaTime;
 	}
 

@@ -110,7 +110,7 @@ public class LookingAtTarget : MonoBehaviour
         }       
         else
         {
-            transform.position += transform.forward * (Time.deltaTime + speed);
+            transform.position += transform.forward * (Time.deltaTime * speed);
         }
 
     }

@@ -321,9 +321,9 @@ public class PlayerScript : MonoBehaviour
         {
             Vector3 pos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             SpecialEffectsHelper.Instance.SmallBlast(pos);
-            // Damage drops as the craft index rises: craft 0 takes 0.004 per shot, craft 19 about
-            // 0.0097.
-            playerHealth -= 0.010000001f - (20 - playerNo) * 0.0003f;
+            // Damage drops as the craft index rises: craft 0 takes 0.01 per shot, craft 19 about
+            // 0.0043.
+            playerHealth -= 0.010000001f - playerNo * 0.0003f;
             EZ_PoolManager.Despawn(other.transform);
         }
 
@@ -545,7 +545,7 @@ public class PlayerScript : MonoBehaviour
             case 6:
 
                 pos1 = new Vector3(transform.position.x - 1.507f, -0.172f, 1);
-                pos2 = new Vector3(transform.position.x - 5.521f, 0.32f, 1); break;
+                pos2 = new Vector3(transform.position.x - 1.521f, 0.32f, 1); break;
             case 7:
 
                 pos1 = new Vector3(transform.position.x - 1.546f, -0.22f, 1);

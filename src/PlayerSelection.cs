@@ -59,25 +59,25 @@ public class PlayerSelection : MonoBehaviour {
 			// slides stop in place even though the flags stay set.
 			lerpPosition += (Time.deltaTime / lerpTime);
 			// After Next, count already points at the incoming character, so count-1 is the
-			// outgoing one sliding right.
-			Player[count - 1].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(0f,0f,0f),new Vector3(300f,0f,0f),lerpPosition);
-			Player[count].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(-300f,0f,0f),new Vector3(0f,0f,0f),lerpPosition);
+			// outgoing one sliding left.
+			Player[count - 1].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(0f,0f,0f),new Vector3(-300f,0f,0f),lerpPosition);
+			Player[count].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(300f,0f,0f),new Vector3(0f,0f,0f),lerpPosition);
 			if((count - 2) >= 0)
-			Player[count - 2].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(300f,0f,0f),new Vector3(600f,0f,0f),lerpPosition);
-			if((count - 3) >= 0)
-			Player[count - 3].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(-600f,0f,0f),new Vector3(-300f,0f,0f),lerpPosition);
+			Player[count - 2].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(-300f,0f,0f),new Vector3(-600f,0f,0f),lerpPosition);
+			if((count + 1) < max)
+			Player[count + 1].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(600f,0f,0f),new Vector3(300f,0f,0f),lerpPosition);
 			
 		}
 		
 		if(!next && prev)
 		{
 			lerpPosition += (Time.deltaTime / lerpTime);
-			Player[count].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(300f,0f,0f),new Vector3(0f,0f,0f),lerpPosition);
-			Player[count + 1].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(0f,0f,0f),new Vector3(-300f,0f,0f),lerpPosition);
+			Player[count].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(-300f,0f,0f),new Vector3(0f,0f,0f),lerpPosition);
+			Player[count + 1].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(0f,0f,0f),new Vector3(300f,0f,0f),lerpPosition);
 			if((count + 2) < max)
-			Player[count + 2].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(600f,0f,0f),new Vector3(300f,0f,0f),lerpPosition);
-			if((count + 3) < max)
-			Player[count + 3].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(-300f,0f,0f),new Vector3(-600f,0f,0f),lerpPosition);
+			Player[count + 2].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(300f,0f,0f),new Vector3(600f,0f,0f),lerpPosition);
+			if((count - 1) >= 0)
+			Player[count - 1].GetComponent<RectTransform>().anchoredPosition3D = Vector3.Lerp(new Vector3(-600f,0f,0f),new Vector3(-300f,0f,0f),lerpPosition);
 			
 		}
 	}

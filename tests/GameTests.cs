@@ -90,6 +90,15 @@ public class GameTests
         Assert.Equal(1, App.Spawns(0.3f, "Rocket"));
         Assert.True(App.Spawns(5, "Bullet") > 45);
         Assert.InRange(App.Find("PoolManager").transform.childCount, 1, 60);
+
+        // A target straight above: the rocket goes on forward (z, unturned) at its speed per second.
+        player = App.Level(1);
+        NoWaves();
+        Transform above = App.Spawn(App.Enemy("Enemy5 - 2"), Ahead(player, 30));
+        rocket = App.Spawn(player.Rocket, above.position - new Vector3(0, 3, 0));
+        start = rocket.position;
+        Engine.Frame();
+        Assert.Equal(10 * Time.deltaTime, rocket.position.z - start.z, 3);
     }
 
     [Fact]
@@ -246,6 +255,7 @@ public class GameTests
         Assert.Equal(-10, App.Camera.z);
         Engine.Run(0.5f);
         Assert.Equal(0, shake.shake);
+        Assert.Equal(0, App.Camera.y, 3);
         float y = App.Camera.y;
         Engine.Run(0.2f);
         Assert.Equal(y, App.Camera.y);
@@ -313,7 +323,7 @@ public class GameTests
         Engine.Frame();
         Assert.Equal(0.5f, health.EnemyHealth);
 
-        var hits = new[] { (enemy.GetComponent<Enemy1>().EnemyShots, 0.996f), (App.BossBullet(0), 0.956f), (App.BossBullet(2), 0.706f), (App.Enemy("Enemy1"), 0.606f) };
+        var hits = new[] { (enemy.GetComponent<Enemy1>().EnemyShots, 0.99f), (App.BossBullet(0), 0.95f), (App.BossBullet(2), 0.7f), (App.Enemy("Enemy1"), 0.6f) };
         foreach (var (shot, left) in hits)
         {
             App.Spawn(shot, player.transform.position);

@@ -155,6 +155,19 @@ public class HomeTests
         Engine.Run(0.2f);
         selection.NextButton();
         Assert.Equal("", App.Text("PlayerSelection/bg/Text"));
+        // Each slide keeps Start's layout: the craft before at -300, the one after at +300.
+        float X(int i) { return selection.Player[i].GetComponent<RectTransform>().anchoredPosition3D.x; }
+        Engine.Run(0.2f);
+        Assert.Equal(new[] { -300f, 0f, 300f }, new[] { X(0), X(1), X(2) });
+        selection.NextButton();
+        Engine.Run(0.2f);
+        selection.NextButton();
+        Engine.Run(0.2f);
+        Assert.Equal(new[] { -600f, -600f, -300f, 0f, 300f }, new[] { X(0), X(1), X(2), X(3), X(4) });
+        selection.PrevButton();
+        Engine.Run(0.2f);
+        Assert.Equal(new[] { -300f, 0f, 300f, 600f }, new[] { X(1), X(2), X(3), X(4) });
+        selection.PrevButton();
 
         selection.Play();
         Engine.Run(0.2f);
