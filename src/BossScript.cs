@@ -195,16 +195,14 @@ public class BossScript : MonoBehaviour
         // Is this a shot?
         if (otherCollider.gameObject.tag == "Rocket")
         {
-            Vector3 temp = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            SpecialEffectsHelper.Instance.SmallBlast(temp);
+            SpecialEffectsHelper.Instance.SmallBlast(transform.position);
             EZ_Pooling.EZ_PoolManager.Despawn(otherCollider.transform);
             // Health can go below 0. Update treats any value ≤ 0 as a kill.
             BossHealth -= rocketShot;
         }
         if (otherCollider.gameObject.tag == "Bullet")
         {
-            Vector3 temp = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            SpecialEffectsHelper.Instance.SmallBlast(temp);
+            SpecialEffectsHelper.Instance.SmallBlast(transform.position);
             EZ_Pooling.EZ_PoolManager.Despawn(otherCollider.transform);
             BossHealth -= bulletShot;
         }

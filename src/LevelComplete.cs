@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Collections;
 public class LevelComplete : MonoBehaviour {
 
     public GameObject level;
@@ -68,10 +67,7 @@ public class LevelComplete : MonoBehaviour {
         }
         // For example, finishing level 3 writes "UnlockLevel4". This runs even when Player1 was
         // not found.
-        int temp = levelNo;
-        temp++;
-
-        PlayerPrefs.SetString("UnlockLevel" + temp, "Unlock"); //FOR UNLOCK NEXT LEVEL
+        PlayerPrefs.SetString("UnlockLevel" + (levelNo + 1), "Unlock"); //FOR UNLOCK NEXT LEVEL
         if (levelNo > PlayerPrefs.GetInt("TotalLevelCompleted")) //Save highest level completed.
         {
             PlayerPrefs.SetInt("TotalLevelCompleted", levelNo);

@@ -52,7 +52,6 @@ public class MoveAround : MonoBehaviour
 
         float y = Mathf.Sin(timeDuration) * height;
 
-        float z = 0.0f;
-        transform.position = new Vector3(vPoint.x + x, vPoint.y + y, z);
+        transform.position = new Vector3(vPoint.x + x, vPoint.y + y, 0);
     }
 }

@@ -319,8 +319,7 @@ public class PlayerScript : MonoBehaviour
 
         if (other.gameObject.tag == "EnemyShot")
         {
-            Vector3 pos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            SpecialEffectsHelper.Instance.SmallBlast(pos);
+            SpecialEffectsHelper.Instance.SmallBlast(transform.position);
             // Damage drops as the craft index rises: craft 0 takes 0.01 per shot, craft 19 about
             // 0.0043.
             playerHealth -= 0.010000001f - playerNo * 0.0003f;
