@@ -58,16 +58,16 @@ public class BGSound : MonoBehaviour
     /// <summary>
     /// The parameter is a scene build index: 0 plays home music and 1 plays game music.
     /// </summary>
-    void OnLevelWasLoaded(int name)
+    void OnLevelWasLoaded(int level)
     {
         once = false;
-        if(name==0)
+        if(level==0)
         {
             print(0);
             GetComponent<AudioSource>().clip = HomeBG;
             GetComponent<AudioSource>().Play();
         }                
-        if(name==1)
+        if(level==1)
         {
             GetComponent<AudioSource>().clip = GameBG;
             GetComponent<AudioSource>().Play();

@@ -19,13 +19,13 @@ public class BossScript : MonoBehaviour
     private float randomY;
     private float timer;
     private float val;
-    private float temp;
+    private float startShootingRate;
     public float shootingRate = 0.25f;
     private float moveSpeed = 1f;
     private float shootCooldown;
     public Transform[] Bullet;
     public Sprite[] BulletSprite;
-    private bool flag;
+    private bool canMove;
     public float BossHealth;
     private bool BossBlast;
     public int bossNo;
@@ -46,7 +46,7 @@ public class BossScript : MonoBehaviour
     void Start()
     {
         GetComponent<Animator>().Play("BossComing");
-        temp = shootingRate;
+        startShootingRate = shootingRate;
         // The screen-height terms cancel, so this is the camera's orthographic size (half the
         // visible height). It is used as the range for vertical wander speed, not as a position
         // bound.
@@ -89,7 +89,7 @@ public class BossScript : MonoBehaviour
         // For the first second the boss cannot move, shoot or be hit, which gives the entry
         // animation time to play.
         yield return new WaitForSeconds(1);
-        flag = true;
+        canMove = true;
         waitForShoot = true;
         // The collider is only enabled here, so player shots pass through the boss while it is
         // entering.
@@ -136,9 +136,9 @@ public class BossScript : MonoBehaviour
         shootCooldown -= Time.deltaTime;
         if (shootCooldown < 0f && waitForShoot)
         {
-            // temp holds shootingRate as it was at Start, so later changes to shootingRate do not
-            // change the fire rate.
-            shootCooldown = temp;
+            // startShootingRate holds shootingRate as it was at Start, so later changes to
+            // shootingRate do not change the fire rate.
+            shootCooldown = startShootingRate;
             shottingPos();
             GameObject.Find("BossShotSound").GetComponent<ClickSound>().Audioplay();
         }
@@ -154,8 +154,8 @@ public class BossScript : MonoBehaviour
                 }
             }
         }
-        // flag is only set by StartMove, so the boss stays still for its first second.
-        if (flag)
+        // canMove is only set by StartMove, so the boss stays still for its first second.
+        if (canMove)
         {
             BossMovement();
         }

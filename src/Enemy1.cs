@@ -123,11 +123,11 @@ public class Enemy1 : MonoBehaviour
         shotTransform = EZ_Pooling.EZ_PoolManager.Spawn(EnemyShots, transform.position, Quaternion.Euler(0, 0, 0));
         shotTransform.SetParent(gameObject.transform);
         shotTransform.position = BulletPos;
-        MoveScript BulletManager = shotTransform.gameObject.GetComponent<MoveScript>();
-        if (BulletManager != null)
+        MoveScript shot = shotTransform.gameObject.GetComponent<MoveScript>();
+        if (shot != null)
         {
-            BulletManager.direction = BulletDir;
-            BulletManager.speed = spd;
+            shot.direction = BulletDir;
+            shot.speed = spd;
         }
         shotTransform.SetParent(GameObject.Find("PoolManager").transform);
     }
@@ -139,10 +139,10 @@ public class Enemy1 : MonoBehaviour
         shotTransform = EZ_Pooling.EZ_PoolManager.Spawn(EnemyShots, transform.position, Quaternion.Euler(0, 0, 0));
         shotTransform.SetParent(gameObject.transform);
         shotTransform.position = BulletPos;
-        MoveScript BulletManager = shotTransform.gameObject.GetComponent<MoveScript>();
-        if (BulletManager != null)
+        MoveScript shot = shotTransform.gameObject.GetComponent<MoveScript>();
+        if (shot != null)
         {
-            BulletManager.direction = BulletDir;
+            shot.direction = BulletDir;
         }
         shotTransform.SetParent(GameObject.Find("PoolManager").transform);
     }

@@ -18,7 +18,7 @@ public class GameController : MonoBehaviour {
     public GameObject GameUI,PauseMenu;
     [HideInInspector]
     public bool IsPause;
-    Transform temp;
+    Transform spawnedEnemy;
     private PlayerScript playerObj;
     float coolDown = 10.0f;
     float height,width;
@@ -123,25 +123,25 @@ public class GameController : MonoBehaviour {
         }
         else
         {
-            temp = EZ_Pooling.EZ_PoolManager.Spawn(enemy[randNo], enmPos, Quaternion.identity);            
+            spawnedEnemy = EZ_Pooling.EZ_PoolManager.Spawn(enemy[randNo], enmPos, Quaternion.identity);            
         }
-        temp.gameObject.SetActive(true);
+        spawnedEnemy.gameObject.SetActive(true);
         // The sprite indices require alian1 to have at least 7 entries, alian2 at least 3 and
         // alian3 at least 2. Types 3 and 4 keep their prefab health.
         if (randNo == 0)
         {
-            temp.GetComponent<Enemy1>().EnemyHealth = 1;
-            temp.GetComponent<SpriteRenderer>().sprite = alian1[Random.Range(0, 7)];
+            spawnedEnemy.GetComponent<Enemy1>().EnemyHealth = 1;
+            spawnedEnemy.GetComponent<SpriteRenderer>().sprite = alian1[Random.Range(0, 7)];
         }
         else if (randNo == 1)
         {
-            temp.GetComponent<Enemy1>().EnemyHealth = 2;
-            temp.GetComponent<SpriteRenderer>().sprite = alian2[Random.Range(0, 3)];
+            spawnedEnemy.GetComponent<Enemy1>().EnemyHealth = 2;
+            spawnedEnemy.GetComponent<SpriteRenderer>().sprite = alian2[Random.Range(0, 3)];
         }
         else if (randNo == 2)
         {
-            temp.GetComponent<Enemy1>().EnemyHealth = 3;
-            temp.GetComponent<SpriteRenderer>().sprite = alian3[Random.Range(0, 2)];
+            spawnedEnemy.GetComponent<Enemy1>().EnemyHealth = 3;
+            spawnedEnemy.GetComponent<SpriteRenderer>().sprite = alian3[Random.Range(0, 2)];
         }
         LoadPos = LoadPos + 1.5f;
 
@@ -156,8 +156,8 @@ public class GameController : MonoBehaviour {
         for(int i=0;i<4;i++)
         {
             enmPos = new Vector2(GameObject.Find("Main Camera").transform.position.x + (width + 1), height);
-            temp = EZ_Pooling.EZ_PoolManager.Spawn(enemy[4], new Vector3(enmPos.x + 0.2f, height, 0), Quaternion.identity);
-            temp.GetComponent<Enemy1>().EnemyHealth = 3;
+            spawnedEnemy = EZ_Pooling.EZ_PoolManager.Spawn(enemy[4], new Vector3(enmPos.x + 0.2f, height, 0), Quaternion.identity);
+            spawnedEnemy.GetComponent<Enemy1>().EnemyHealth = 3;
             yield return new WaitForSeconds(1.0f);
         }            
     }

@@ -7,15 +7,15 @@ public class MoveAround : MonoBehaviour
 
     public float speed;
     public float height;
-    private float s;
-    private float h;
+    private float startSpeed;
+    private float startHeight;
     private float t;
     private float width;
-    private float timeDuration;
+    private float angle;
     private void Start()
     {
-        s = speed;
-        h = height;
+        startSpeed = speed;
+        startHeight = height;
     }
     /// <summary>
     /// The horizontal radius is the x offset from the camera at enable time, and |y| becomes the
@@ -23,7 +23,7 @@ public class MoveAround : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        timeDuration = Mathf.Abs(transform.position.y);
+        angle = Mathf.Abs(transform.position.y);
         width = transform.position.x - Camera.main.transform.position.x;
     }
     /// <summary>
@@ -34,8 +34,8 @@ public class MoveAround : MonoBehaviour
     {
         GetComponent<MoveAround>().enabled = false;
         GetComponent<MoveScript>().enabled = true;
-        speed = s;
-        height = h;
+        speed = startSpeed;
+        height = startHeight;
 
     }     
 
@@ -47,10 +47,10 @@ public class MoveAround : MonoBehaviour
        
         // The angle grows by speed radians per second. With width 4 and height 2 the object traces
         // an 8 by 4 ellipse around the moving camera.
-        timeDuration += Time.deltaTime * speed;
-        float x = Mathf.Cos(timeDuration) * width;
+        angle += Time.deltaTime * speed;
+        float x = Mathf.Cos(angle) * width;
 
-        float y = Mathf.Sin(timeDuration) * height;
+        float y = Mathf.Sin(angle) * height;
 
         transform.position = new Vector3(vPoint.x + x, vPoint.y + y, 0);
     }

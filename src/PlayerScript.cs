@@ -56,7 +56,7 @@ public class PlayerScript : MonoBehaviour
     //-----------------------------------
 
     bool dontCollide;
-    Transform temp, temp1;
+    Transform spawnedBullet, spawnedRocket;
     int hazardCount;
     int playerNo;
     /// <summary>
@@ -116,9 +116,9 @@ public class PlayerScript : MonoBehaviour
                 // The shot point is recomputed each shot so bullets follow the craft's current
                 // position.
                 ShootPos = new Vector3(transform.position.x + 0.35f, transform.position.y - 0.05f, 1);
-                temp = EZ_PoolManager.Spawn(Bullet, ShootPos, Quaternion.identity);
+                spawnedBullet = EZ_PoolManager.Spawn(Bullet, ShootPos, Quaternion.identity);
 
-                temp.GetComponent<SpriteRenderer>().sprite = BulletSprite[playerNo];
+                spawnedBullet.GetComponent<SpriteRenderer>().sprite = BulletSprite[playerNo];
                 GameObject.Find("PlayerBulletSound").GetComponent<ClickSound>().Audioplay();
                 yield return new WaitForSeconds(spawnWait);
             }
@@ -132,15 +132,15 @@ public class PlayerScript : MonoBehaviour
     {
 
         // Distance from the camera along z, used as the depth for viewport-to-world conversion.
-        float leftborder = (transform.position - Camera.main.transform.position).z;
-        float leftBoundary = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, leftborder)).x + 1f;
+        float depth = (transform.position - Camera.main.transform.position).z;
+        float leftBoundary = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, depth)).x + 1f;
 
-        float rightBoundry = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, leftborder)).x - 1f;
+        float rightBoundry = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, depth)).x - 1f;
         // The bottom margin (2) is larger than the top (0.5), keeping the craft out of the lower
         // strip of the screen.
-        float bottomBoundry = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, leftborder)).y + 2f;
+        float bottomBoundry = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, depth)).y + 2f;
 
-        float topBoundry = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, leftborder)).y - 0.5f;
+        float topBoundry = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, depth)).y - 0.5f;
 
         transform.position = new Vector3(
             Mathf.Clamp(transform.position.x, leftBoundary, rightBoundry),
@@ -201,32 +201,32 @@ public class PlayerScript : MonoBehaviour
             if (NoOfRocket >= 2)
             {
                 Vector3 ShootPos = new Vector3(transform.position.x, transform.position.y - 0.4f, 0);
-                temp1 = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
-                temp1.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
+                spawnedRocket = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
+                spawnedRocket.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
                 ShootPos = new Vector3(transform.position.x, transform.position.y + 0.4f, 0);
-                temp1 = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
-                temp1.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
+                spawnedRocket = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
+                spawnedRocket.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
             }
             if (NoOfRocket >= 3)
             {
                 Vector3 ShootPos = new Vector3(transform.position.x, transform.position.y, 0);
-                temp1 = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
-                temp1.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
+                spawnedRocket = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
+                spawnedRocket.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
             }
             if (NoOfRocket >= 5)
             {
                 Vector3 ShootPos = new Vector3(transform.position.x, transform.position.y - 0.8f, 0);
-                temp1 = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
-                temp1.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
+                spawnedRocket = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
+                spawnedRocket.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
                 ShootPos = new Vector3(transform.position.x, transform.position.y + 0.8f, 0);
-                temp1 = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
-                temp1.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
+                spawnedRocket = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
+                spawnedRocket.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
             }
             if (NoOfRocket == 1)
             {
                 Vector3 ShootPos = new Vector3(transform.position.x, transform.position.y, 1);
-                temp1 = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
-                temp1.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
+                spawnedRocket = EZ_PoolManager.Spawn(Rocket, ShootPos, Quaternion.identity);
+                spawnedRocket.GetComponent<SpriteRenderer>().sprite = RocketSprite[playerNo];
 
             }
             GameObject.Find("PlayerRocketSound").GetComponent<ClickSound>().Audioplay();
