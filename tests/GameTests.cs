@@ -1,4 +1,4 @@
-// The jobs of the Game scene (../shared/JOBS.md 11-22), then the rules they rest on.
+// The jobs of the Game scene, then the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

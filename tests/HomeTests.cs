@@ -1,4 +1,4 @@
-// The jobs of the Home scene (../shared/JOBS.md 1-10), then the rules they rest on.
+// The jobs of the Home scene, then the rules they rest on.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
